@@ -15,6 +15,8 @@ public class PaginationButton: MonoBehaviour
         controller.OnSelectOrgan.AddListener(UpdateButton);
     }
 
+    public void OnClicked() => controller.SelectPage(type);
+
     public void UpdateButton(OrganType type) 
     {
         image.color = type == this.type ? Color.softRed : Color.white;

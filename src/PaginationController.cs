@@ -16,6 +16,7 @@ public class PaginationController: MonoBehaviour
     public UnityEvent<OrganType> OnSelectOrgan;
 
     private BackPack _backPack;
+    private OrganType? _page;
 
     [Inject]
     private void Construct(BackPack backPack) 
@@ -25,6 +26,13 @@ public class PaginationController: MonoBehaviour
 
     private void OnEnable()
     {
+        UpdateBackPack();
+    }
+
+    public void SelectPage(OrganType type)
+    {
+        _page = type;
+        OnSelectOrgan?.Invoke(type);
         UpdateBackPack();
     }
 
@@ -55,7 +63,7 @@ public class PaginationController: MonoBehaviour
            Destroy(backPackFace.GetChild(i).gameObject);
         }
 
-        foreach (var organ in _backPack.GetOrgans())
+        foreach (var organ in _page.HasValue ? _backPack.GetOrgans(_page.Value) : _backPack.GetOrgans())
         {
             var organFace = Instantiate(backPackSlotPrefab, backPackFace);
             organFace.GetComponent<BackPackButton>().LoadData(this, organ);

@@ -25,8 +25,7 @@ public class SkillsView : MonoBehaviour
 
         foreach (var abillity in abillities)
         {
-            // Every skill uses the active prefab; the passive prefab is never used.
-            var organFace = Instantiate(activeSkillUIPrefab, skillsFace);
+            var organFace = Instantiate(abillity is PassiveAbillity ? passiveSkillUIPrefab : activeSkillUIPrefab, skillsFace);
             organFace.GetComponent<AbillityView>().LoadData(abillity, controller);
         }
     }

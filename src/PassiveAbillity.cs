@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "PassiveAbillity", menuName = "Scriptable Objects/PassiveAbillity")]
+public class PassiveAbillity : Abillity
+{
+}

@@ -1,0 +1,13 @@
+// Stand-in for UnityEngine.CreateAssetMenuAttribute: an editor menu entry, nothing at run time.
+using System;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class CreateAssetMenuAttribute : Attribute
+    {
+        public string fileName { get; set; }
+
+        public string menuName { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.QueryTriggerInteraction; there are no triggers here.
+namespace UnityEngine
+{
+    public enum QueryTriggerInteraction
+    {
+        UseGlobal,
+        Ignore,
+        Collide
+    }
+}

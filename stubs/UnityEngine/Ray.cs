@@ -1,0 +1,14 @@
+// Stand-in for UnityEngine.Ray.
+namespace UnityEngine
+{
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction.normalized;
+        }
+    }
+}
