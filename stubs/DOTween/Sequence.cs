@@ -50,9 +50,9 @@ namespace DG.Tweening
             }
         }
 
-        internal override void KillNested()
+        internal override void KillNested(bool complete)
         {
-            foreach (var item in items) item.tween.Kill();
+            foreach (var item in items) item.tween.Kill(complete);
         }
     }
 }

@@ -54,7 +54,7 @@ namespace DG.Tweening
         private void Finish(bool complete)
         {
             done = true;
-            KillNested();
+            KillNested(complete);
             if (complete) onComplete?.Invoke();
             completion.TrySetResult(true);
         }
@@ -63,7 +63,7 @@ namespace DG.Tweening
         {
         }
 
-        internal virtual void KillNested()
+        internal virtual void KillNested(bool complete)
         {
         }
 
