@@ -17,8 +17,6 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) => floats[name] = value;
 
-        public float GetFloat(string name) => floats.TryGetValue(name, out var value) ? value : 0;
-
         public void SetTrigger(string name)
         {
             triggers.Add(name);

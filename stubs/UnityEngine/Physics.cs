@@ -15,7 +15,7 @@ namespace UnityEngine
                     if (distance >= 0 && distance <= best)
                     {
                         best = distance;
-                        hitInfo = new RaycastHit { point = ray.origin + ray.direction * distance, distance = distance, collider = box };
+                        hitInfo = new RaycastHit { point = ray.origin + ray.direction * distance, collider = box };
                     }
                 }
             }
