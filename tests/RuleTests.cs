@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -12,7 +13,8 @@ public class RuleTests
     {
         var play = new Play("GameOperationScene").Fight(1);
         var player = play.Player;
-        int resistance = play.Animals.selectedAnimal.GetResistance();
+        var animal = play.Animals.selectedAnimal;
+        int resistance = Enum.GetValues<OrganType>().Sum(t => animal.GetOrgan(t).Armor);
         player.Damage(12);
         Assert.Equal(player.MaxHealth - 12f / (resistance + 1), player.Health, 3);
         player.Damage(1e6f);
