@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,8 +18,10 @@ public class RuleTests
         int resistance = Enum.GetValues<OrganType>().Sum(t => animal.GetOrgan(t).Armor);
         player.Damage(12);
         Assert.Equal(player.MaxHealth - 12f / (resistance + 1), player.Health, 3);
+        play.Do("wait 0.6");
         player.Damage(1e6f);
         Assert.Equal(0, player.Health);
+        Assert.Equal(2, typeof(GameCycle).GetField("enemyCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameCycle.Instance));
         play.Do("wait 0.1");
         Assert.True(player == null);
         play.Do("wait 3");
