@@ -131,9 +131,9 @@ public class Scenes
             "abillityImage", Add<Image>(Ui("SkillImage", skillFace.transform)),
             "abillityName", Add<TMP_Text>(Ui("SkillName", skillFace.transform)),
             "abillityDescription", Add<TMP_Text>(Ui("SkillDescription", skillFace.transform)));
-        foreach (var field in new[] { "Heath", "Damage", "Speed", "Armor", "Name", "Skills" })
+        foreach (var (field, text) in new[] { ("Heath", "Health"), ("Damage", "Damage"), ("Speed", "Speed"), ("Armor", "Armor"), ("Name", "Name"), ("Skills", "Skills") })
         {
-            Set(about, "organ" + field + "Txt", Text("Organ" + field.Replace("Heath", "Health"), organFace.transform));
+            Set(about, "organ" + field + "Txt", Text("Organ" + text, organFace.transform));
         }
         var cursor = Ui("Cursor", operation.transform, false);
         Add<Image>(cursor);
