@@ -21,11 +21,12 @@ public class ButtonAnimator : MonoBehaviour
 
     private void AddPressAnimationToButton(Button button)
     {
-        // The original click listeners are kept and the button's own event is replaced with an
-        // empty one, so clicks only fire after the release tween.
+        // The original click listeners are kept and the button's own event is replaced with one
+        // that runs them after the release tween, so only a click the button accepts fires them.
         Button.ButtonClickedEvent originalOnClick = button.onClick;
 
         button.onClick = new Button.ButtonClickedEvent();
+        button.onClick.AddListener(() => OnButtonRelease(button, originalOnClick));
 
         // Reuses an existing EventTrigger so any entries already on it remain.
         EventTrigger eventTrigger = button.gameObject.GetComponent<EventTrigger>();
@@ -41,9 +42,7 @@ public class ButtonAnimator : MonoBehaviour
 
         EventTrigger.Entry pointerUpEntry = new EventTrigger.Entry();
         pointerUpEntry.eventID = EventTriggerType.PointerUp;
-        // Any pointer-up runs the original click after 0.1 seconds, even when the pointer was
-        // released off the button.
-        pointerUpEntry.callback.AddListener((data) => { OnButtonRelease(button, originalOnClick); });
+        pointerUpEntry.callback.AddListener((data) => { OnButtonRelease(button); });
         eventTrigger.triggers.Add(pointerUpEntry);
     }
 

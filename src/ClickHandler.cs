@@ -28,8 +28,8 @@ public class ClickHandler : MonoBehaviour
 
     private void Update()
     {
-        // Clears the flag again within 0.1 seconds of the press.
-        if (lefted && Time.time - time < 0.1f)
+        // Clears the flag once 0.1 seconds have passed since the press.
+        if (lefted && Time.time - time >= 0.1f)
         {
             lefted = false;
         }

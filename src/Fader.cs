@@ -35,18 +35,19 @@ public class Fader : MonoBehaviour
     public void FadeIn(Action callBack)
     {
         twn = img.DOColor(new Color(0, 0, 0, 1), 1f).Play();
-        StartCoroutine(WaitFadeInOut(callBack));
+        StartCoroutine(WaitFadeInOut(twn, callBack));
     }
     public void FadeOut(Action callBack)
     {
         twn = img.DOColor(new Color(0, 0, 0, 0), 1f).Play();
-        StartCoroutine(WaitFadeInOut(callBack));
+        StartCoroutine(WaitFadeInOut(twn, callBack));
     }
-    IEnumerator WaitFadeInOut(Action callBack)
+    IEnumerator WaitFadeInOut(Tweener fade, Action callBack)
     {
-        yield return new WaitUntil(() => twn.AsyncWaitForCompletion().IsCompleted);
-        // Cleared before the callback so a fade started inside the callback keeps its own tween.
-        twn = null;
+        yield return new WaitUntil(() => fade.AsyncWaitForCompletion().IsCompleted);
+        // Cleared before the callback, and only if no later fade replaced it, so a fade started
+        // meanwhile or inside the callback keeps its own tween.
+        if (twn == fade) twn = null;
         callBack?.Invoke();
     }
 }

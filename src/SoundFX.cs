@@ -19,17 +19,11 @@ public class SoundFX : MonoBehaviour
         audioSource.clip = clip[Random.Range(0, clip.Length)];
         audioSource.Play();
         // Lifetime is the clip length in scaled time, so a time scale of 0 keeps the source alive.
-        StartCoroutine(WaitToDestroy(audioSource.clip.length, audioSource.gameObject));
+        Destroy(audioSource.gameObject, audioSource.clip.length);
     }
 
     public void LoadSounds(AudioClip[]clips)
     {
         clip = clips;
-    }
-
-    IEnumerator WaitToDestroy(float time, GameObject obj)
-    {
-        yield return new WaitForSeconds(time);
-        Destroy(obj);
     }
 }

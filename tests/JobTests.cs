@@ -16,6 +16,11 @@ public class JobTests
         Assert.DoesNotContain(play.Do("wait 4.9"), l => l.StartsWith("image Fader"));
         Assert.Contains(play.Do("wait 0.6"), l => l.StartsWith("image Fader(Clone): tinted"));
         Assert.Contains("scene MainMenu", play.Do("wait 2"));
+        bool faded = false, cleared = false;
+        Fader.Instance.FadeIn(() => faded = true);
+        Fader.Instance.FadeOut(() => cleared = true);
+        play.Do("wait 1.1");
+        Assert.True(faded && cleared && !Fader.Instance.inFade);
     }
 
     [Fact]
@@ -43,7 +48,8 @@ public class JobTests
     public void ButtonFeel()
     {
         var play = new Play("MainMenu");
-        play.Do("wait 1.5");
+        Assert.Contains("scene MainMenu", play.Do("wait 0.3", "click Play", "wait 0.3"));
+        play.Do("wait 1.2");
         Assert.Contains("button Play x1.1", play.Do("enter Play", "wait 0.3"));
         Assert.Contains("button Play", play.Do("exit Play", "wait 0.3"));
         Assert.Contains("scene MainMenu", play.Do("click Play"));

@@ -1,5 +1,5 @@
 // Stand-in only, no Unity type: the engine's frame loop and lifecycle. Frame() runs a pending scene
-// load, Start, Update, coroutines, tweens, then the destroys of the frame; Reset() clears every
+// load, Start, Update, coroutines, tweens, then the destroys that are due; Reset() clears every
 // object and static state between runs and tests.
 using System;
 using System.Collections;
@@ -14,7 +14,7 @@ namespace UnityEngine
         public const float FrameTime = 1f / 30;
         internal static List<GameObject> roots = new List<GameObject>();
         internal static int loading;
-        private static List<Object> pendingDestroy = new List<Object>();
+        private static List<(Object obj, float at)> pendingDestroy = new List<(Object, float)>();
         private static List<Coroutine> coroutines = new List<Coroutine>();
         private static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -59,13 +59,17 @@ namespace UnityEngine
             }
             StepCoroutines();
             DG.Tweening.DOTween.Step(FrameTime);
-            foreach (var obj in pendingDestroy.ToArray()) DestroyNow(obj);
-            pendingDestroy.Clear();
+            foreach (var pending in pendingDestroy.ToArray())
+            {
+                if (pending.at > Time.time) continue;
+                pendingDestroy.Remove(pending);
+                DestroyNow(pending.obj);
+            }
         }
 
-        internal static void QueueDestroy(Object obj)
+        internal static void QueueDestroy(Object obj, float delay)
         {
-            if (obj is not null && !pendingDestroy.Contains(obj)) pendingDestroy.Add(obj);
+            if (obj is not null) pendingDestroy.Add((obj, Time.time + delay));
         }
 
         internal static void DestroyNow(Object obj)

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Object: the base of every engine object. A destroyed object compares
-// equal to null; Instantiate clones a whole GameObject, Destroy takes effect at the end of the frame.
+// equal to null; Instantiate clones a whole GameObject, Destroy takes effect at the end of the frame,
+// or of the first frame after its delay.
 namespace UnityEngine
 {
     public class Object
@@ -30,7 +31,9 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => Cloner.Clone(original, null, position, rotation);
 
-        public static void Destroy(Object obj) => Engine.QueueDestroy(obj);
+        public static void Destroy(Object obj) => Engine.QueueDestroy(obj, 0);
+
+        public static void Destroy(Object obj, float t) => Engine.QueueDestroy(obj, t);
 
         public static void DontDestroyOnLoad(Object target)
         {
