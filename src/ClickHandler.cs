@@ -5,45 +5,45 @@ public class ClickHandler : MonoBehaviour
     private Controller _controller;
     private InputManager _inputManager;
 
-    private bool lefted;
-    private float time;
+    private bool leftPressed;
+    private float pressTime;
 
     [Zenject.Inject]
-    private void Construct(InputManager mgr, Controller controller)
+    private void Construct(InputManager inputManager, Controller controller)
     {
         _controller = controller;
-        _inputManager = mgr;
+        _inputManager = inputManager;
     }
 
     private void OnEnable()
     {
-        _inputManager.OnLeftMouseButton += LFT;
+        _inputManager.OnLeftMouseButton += RecordLeftPress;
     }
 
     private void OnDisable()
     {
-        _inputManager.OnLeftMouseButton -= LFT;
+        _inputManager.OnLeftMouseButton -= RecordLeftPress;
     }
 
 
     private void Update()
     {
         // Clears the flag once 0.1 seconds have passed since the press.
-        if (lefted && Time.time - time >= 0.1f)
+        if (leftPressed && Time.time - pressTime >= 0.1f)
         {
-            lefted = false;
+            leftPressed = false;
         }
     }
 
     /// <summary>
     /// Records only presses; releases arrive with false and are ignored.
     /// </summary>
-    private void LFT(bool isActive)
+    private void RecordLeftPress(bool isActive)
     {
         if (isActive)
         {
-            time = Time.time;
-            lefted = true;
+            pressTime = Time.time;
+            leftPressed = true;
         }
     }
 
@@ -52,6 +52,6 @@ public class ClickHandler : MonoBehaviour
     /// </summary>
     public void Click()
     {
-        _controller.LeftMouseUse(lefted);
+        _controller.LeftMouseUse(leftPressed);
     }
 }
