@@ -142,7 +142,7 @@ public class Character : MonoBehaviour
         {
 			if (!isFriend)
             {
-				GameCycle.Instance.EnemyIsDestroyer();
+				GameCycle.Instance.EnemyIsDestroyed();
 			}
 			OnDeath?.Invoke();    
         }

@@ -20,7 +20,7 @@ public class GameCycle : MonoBehaviour
     }
 
 
-    private static GameCycle _instantiate;
+    private static GameCycle _instance;
     [SerializeField] private Wave[] _waves;
     [SerializeField] private Character player;
     [SerializeField] private GameObject upgradeUI;
@@ -32,7 +32,7 @@ public class GameCycle : MonoBehaviour
     private int enemyCount;
     private bool buffSelected;
     private int currentWave;
-    public static GameCycle Instance => _instantiate;
+    public static GameCycle Instance => _instance;
 
     public Character Player => player;
 
@@ -42,7 +42,7 @@ public class GameCycle : MonoBehaviour
         buffSelected = true;
     }
 
-    public void EnemyIsDestroyer()
+    public void EnemyIsDestroyed()
     {
         enemyCount--;
     }
@@ -55,7 +55,7 @@ public class GameCycle : MonoBehaviour
 
     private void Awake()
     {
-        _instantiate = this;
+        _instance = this;
         // The first wave starts two seconds after load.
         StartCoroutine(WaitToStartFight());
     }
