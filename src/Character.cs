@@ -64,7 +64,7 @@ public class Character : MonoBehaviour
 	public void Initialize(Animal animal)
     {
 		_animal = animal;
-		var soldier = Instantiate(_animal.View.animalPrefab, transform);
+		Instantiate(_animal.View.animalPrefab, transform);
 		_animator = GetComponentInChildren<Animator>();
 		_agent = GetComponent<NavMeshAgent>();
 		UpdateStats();
