@@ -13,10 +13,10 @@ public class AttackStrategy : BaseStrategy
     private CharacterConfig _config;
     private bool _isAttacking;
     private float _startAttackTime;
-    public AttackStrategy(Character attacker, Character attachedCharacter, CharacterConfig config)
+    public AttackStrategy(Character attacker, Character target, CharacterConfig config)
     {
         _attacker = attacker;
-        _target = attachedCharacter;
+        _target = target;
         _config = config;
         _agent = attacker.GetComponent<NavMeshAgent>();
     }

@@ -148,9 +148,9 @@ public class Controller : IDisposable
                     {
 						// A character-targeted ability needs a character other than the caster
 						// under the cursor; otherwise the ability stays pending.
-						if(_activeAbillity is ToCharacterAbillity && hit.collider.TryGetComponent(out Character player) && player != _selectedCharacter)
+						if(_activeAbillity is ToCharacterAbillity && hit.collider.TryGetComponent(out Character target) && target != _selectedCharacter)
 						{
-							_selectedCharacter.SetStrategy(new UseToCharacterSkillStrategy(_selectedCharacter, player,_activeAbillity as ToCharacterAbillity));
+							_selectedCharacter.SetStrategy(new UseToCharacterSkillStrategy(_selectedCharacter, target,_activeAbillity as ToCharacterAbillity));
 							_activeAbillity = null;
 						}
 						else

@@ -9,9 +9,9 @@ public class RunFromCharacter : BaseStrategy
     private Character _from;
     private float distToEnd;
 
-    public RunFromCharacter(Character player, Character from, float distanceToEnd)
+    public RunFromCharacter(Character character, Character from, float distanceToEnd)
     {
-        _character = player;
+        _character = character;
         _from = from;
         distToEnd = distanceToEnd;
     }

@@ -37,9 +37,9 @@ public class SceneLoader
         var loader = SceneManager.LoadSceneAsync(name);
         loader.completed += EndLoadScene;
     }
-    public void EndLoadScene(AsyncOperation a)
+    public void EndLoadScene(AsyncOperation operation)
     {
-        a.completed -= EndLoadScene;
+        operation.completed -= EndLoadScene;
         Fader.Instance.FadeOut(() => isSceneLoadind = false);
     }
 }
